@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using ZENSANIA.Data.ORM;
 using ZENSANIA.Data;
 namespace ZENSANIA.Design
 {

@@ -1,0 +1,12 @@
+namespace ZENSANIA.Data
+{
+    /// <summary>
+    /// 对齐方式
+    /// </summary>
+    public enum UIAlignment
+    {
+        Left,
+        Center,
+        Right
+    }
+}
