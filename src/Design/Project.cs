@@ -41,21 +41,21 @@ namespace ZENSANIA.Design
             set { m_Namespace = value; }
         }
 
-        private string m_OPFolder = string.Empty;
+        private string m_OutPutFolder = string.Empty;
         public string OutPutFolder
         {
-            get { return m_OPFolder; }
-            set { m_OPFolder = value; }
+            get { return m_OutPutFolder; }
+            set { m_OutPutFolder = value; }
         }
 
         /// <summary>
         /// Language defaults to C# and DatabaseType to SQL2008 when the XML omits them.
         /// </summary>
-        private string m_Langurage = "C#";
+        private string m_Language = "C#";
         public string Language
         {
-            get { return m_Langurage; }
-            set { m_Langurage = value; }
+            get { return m_Language; }
+            set { m_Language = value; }
         }
         private string m_DatabaseType = "SQL2008";
         public string DatabaseType
@@ -217,15 +217,15 @@ namespace ZENSANIA.Design
             set { m_List = value; }
         }
 
-        private List<UIFormMetaData> m_Froms = new List<UIFormMetaData>();
+        private List<UIFormMetaData> m_Forms = new List<UIFormMetaData>();
         /// <summary>
         /// 表单
         /// </summary>
         [XmlArray(ElementName = "Forms")]
         public List<UIFormMetaData> Forms
         {
-            get { return m_Froms; }
-            set { m_Froms = value; }
+            get { return m_Forms; }
+            set { m_Forms = value; }
         }
 
         public bool AutoUI
@@ -470,7 +470,7 @@ namespace ZENSANIA.Design
 
         private List<Property> m_Columns = new List<Property>();
         private List<RefEntity> m_RefEntities = new List<RefEntity>();
-        private List<ChildEntity> m_ChildEntitys = new List<ChildEntity>();
+        private List<ChildEntity> m_ChildEntities = new List<ChildEntity>();
         private List<RefEnum> m_RefEnums = new List<RefEnum>();
         public RootEntity()
         { 
@@ -542,8 +542,8 @@ namespace ZENSANIA.Design
         [XmlArray(ElementName = "ChildEntities")]
         public List<ChildEntity> ChildEntities
         {
-            get { return m_ChildEntitys; }
-            set { m_ChildEntitys = value; }
+            get { return m_ChildEntities; }
+            set { m_ChildEntities = value; }
         }
         [XmlArray(ElementName = "RefEnums")]
         public List<RefEnum> RefEnums

@@ -215,14 +215,14 @@ namespace ZENSANIA.Design
             }
         }
 
-        private bool n_CacheUpdated;
+        private bool m_CacheUpdated;
         /// <summary>
         /// 缓存更新
         /// </summary>
         public bool CacheUpdated
         {
-            get { return n_CacheUpdated; }
-            set { n_CacheUpdated = value; }
+            get { return m_CacheUpdated; }
+            set { m_CacheUpdated = value; }
         }
 
         private bool m_NotNull;
