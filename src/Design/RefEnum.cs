@@ -57,12 +57,12 @@ namespace ZENSANIA.Design
         /// </summary>
         public RefEnum Copy()
         {
-            RefEnum EnumeratiorRefence = new RefEnum();
-            EnumeratiorRefence.Name = this.Name;
-            EnumeratiorRefence.Caption = this.Caption;
-            EnumeratiorRefence.RefProperty = this.RefProperty;
-            EnumeratiorRefence.RefType = this.RefType;
-            return EnumeratiorRefence;
+            RefEnum EnumerationReference = new RefEnum();
+            EnumerationReference.Name = this.Name;
+            EnumerationReference.Caption = this.Caption;
+            EnumerationReference.RefProperty = this.RefProperty;
+            EnumerationReference.RefType = this.RefType;
+            return EnumerationReference;
         }
         #endregion
     }
